@@ -1,0 +1,327 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace App
+{
+    public class LoginForm : Form
+    {
+        #region Windows Form Designer generated code
+
+        private System.ComponentModel.IContainer components;
+        private Label labelUsernameLabel;
+        private TextBox textBoxUserName;
+        private Label labelPasswordLabel;
+        private Button buttonOK;
+        private Button buttonCancel;
+        private TextBox textBoxPassword;
+        private Label labelTitle;
+        private PictureBox pictureBox001;
+        private PictureBox pictureMin;
+        private PictureBox picturesmall;
+        private PictureBox pictureExit;
+
+        #endregion Windows Form Designer generated code
+
+        public LoginForm()
+        {
+            // This call is required by the Windows Form Designer.
+            InitializeComponent();
+            // Must run after InitializeComponent, which creates the controls and gives them the
+            // fixed designer texts that this replaces.
+            ApplyLanguage();
+            this.Icon = Images.elbera;
+        }
+
+        private void ApplyLanguage()
+        {
+            labelUsernameLabel.Text = SessionData.UserAgents[86];
+            labelPasswordLabel.Text = SessionData.UserAgents[87];
+            buttonOK.Text = SessionData.UserAgents[446];
+            buttonCancel.Text = SessionData.UserAgents[447];
+            this.Text = SessionData.UserAgents[601] + StringResolver.GetString(8182) + SessionData.UserAgents[446];
+            labelTitle.Text = SessionData.UserAgents[488];
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoginForm));
+            this.labelUsernameLabel = new System.Windows.Forms.Label();
+            this.textBoxUserName = new System.Windows.Forms.TextBox();
+            this.labelPasswordLabel = new System.Windows.Forms.Label();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.textBoxPassword = new System.Windows.Forms.TextBox();
+            this.labelTitle = new System.Windows.Forms.Label();
+            this.pictureExit = new System.Windows.Forms.PictureBox();
+            this.pictureMin = new System.Windows.Forms.PictureBox();
+            this.picturesmall = new System.Windows.Forms.PictureBox();
+            this.pictureBox001 = new System.Windows.Forms.PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureExit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureMin)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picturesmall)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox001)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // labelUsernameLabel
+            // 
+            this.labelUsernameLabel.AutoSize = true;
+            this.labelUsernameLabel.Location = new System.Drawing.Point(14, 121);
+            this.labelUsernameLabel.Name = "labelUsernameLabel";
+            this.labelUsernameLabel.Size = new System.Drawing.Size(65, 15);
+            this.labelUsernameLabel.TabIndex = 0;
+            this.labelUsernameLabel.Text = "Username:";
+            // 
+            // textBoxUserName
+            // 
+            this.textBoxUserName.Location = new System.Drawing.Point(17, 139);
+            this.textBoxUserName.Name = "textBoxUserName";
+            this.textBoxUserName.Size = new System.Drawing.Size(242, 21);
+            this.textBoxUserName.TabIndex = 0;
+            // 
+            // labelPasswordLabel
+            // 
+            this.labelPasswordLabel.AutoSize = true;
+            this.labelPasswordLabel.Location = new System.Drawing.Point(14, 179);
+            this.labelPasswordLabel.Name = "labelPasswordLabel";
+            this.labelPasswordLabel.Size = new System.Drawing.Size(61, 15);
+            this.labelPasswordLabel.TabIndex = 2;
+            this.labelPasswordLabel.Text = "Password:";
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(173, 247);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(86, 31);
+            this.buttonOK.TabIndex = 2;
+            this.buttonOK.Text = "Ok";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonCancel.Location = new System.Drawing.Point(17, 247);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(86, 31);
+            this.buttonCancel.TabIndex = 3;
+            this.buttonCancel.Text = "Exit";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonExit_Click);
+            // 
+            // textBoxPassword
+            // 
+            this.textBoxPassword.Location = new System.Drawing.Point(16, 198);
+            this.textBoxPassword.Name = "textBoxPassword";
+            this.textBoxPassword.PasswordChar = '*';
+            this.textBoxPassword.Size = new System.Drawing.Size(242, 21);
+            this.textBoxPassword.TabIndex = 1;
+            // 
+            // labelTitle
+            // 
+            this.labelTitle.Location = new System.Drawing.Point(17, 69);
+            this.labelTitle.Name = "labelTitle";
+            this.labelTitle.Size = new System.Drawing.Size(241, 44);
+            this.labelTitle.TabIndex = 6;
+            this.labelTitle.Text = "Enter credentials.";
+            // 
+            // pictureExit
+            // 
+            this.pictureExit.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_de_accept")));
+            this.pictureExit.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pictureExit.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureExit.Location = new System.Drawing.Point(144, 12);
+            this.pictureExit.Name = "pictureExit";
+            this.pictureExit.Size = new System.Drawing.Size(24, 24);
+            this.pictureExit.TabIndex = 23;
+            this.pictureExit.TabStop = false;
+            this.pictureExit.Visible = false;
+            // 
+            // pictureMin
+            // 
+            this.pictureMin.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_set")));
+            this.pictureMin.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pictureMin.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureMin.Location = new System.Drawing.Point(234, 12);
+            this.pictureMin.Name = "pictureMin";
+            this.pictureMin.Size = new System.Drawing.Size(24, 24);
+            this.pictureMin.TabIndex = 22;
+            this.pictureMin.TabStop = false;
+            this.pictureMin.Click += new System.EventHandler(this.pictureMin_Click);
+            // 
+            // picturesmall
+            // 
+            this.picturesmall.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_small")));
+            this.picturesmall.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.picturesmall.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picturesmall.Location = new System.Drawing.Point(174, 12);
+            this.picturesmall.Name = "picturesmall";
+            this.picturesmall.Size = new System.Drawing.Size(24, 24);
+            this.picturesmall.TabIndex = 21;
+            this.picturesmall.TabStop = false;
+            this.picturesmall.Click += new System.EventHandler(this.picturesmall_Click);
+            // 
+            // pictureBox001
+            // 
+            this.pictureBox001.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_close")));
+            this.pictureBox001.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.pictureBox001.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureBox001.InitialImage = null;
+            this.pictureBox001.Location = new System.Drawing.Point(204, 12);
+            this.pictureBox001.Name = "pictureBox001";
+            this.pictureBox001.Size = new System.Drawing.Size(24, 24);
+            this.pictureBox001.TabIndex = 20;
+            this.pictureBox001.TabStop = false;
+            this.pictureBox001.Click += new System.EventHandler(this.pictureBox001_Click);
+            // 
+            // LoginForm
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.buttonCancel;
+            this.ClientSize = new System.Drawing.Size(279, 300);
+            this.ControlBox = false;
+            this.Controls.Add(this.pictureExit);
+            this.Controls.Add(this.pictureMin);
+            this.Controls.Add(this.picturesmall);
+            this.Controls.Add(this.pictureBox001);
+            this.Controls.Add(this.labelTitle);
+            this.Controls.Add(this.textBoxPassword);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.labelPasswordLabel);
+            this.Controls.Add(this.textBoxUserName);
+            this.Controls.Add(this.labelUsernameLabel);
+            this.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(161)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "LoginForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Ok";
+            this.TopMost = true;
+            this.Load += new System.EventHandler(this.Testlogin_Load);
+            this.Shown += new System.EventHandler(this.Form1_Shown);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureExit)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureMin)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picturesmall)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox001)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion Windows Form Designer generated code
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Form Event Handlers
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            // The trimmed values are written back, so whitespace-only input counts as empty and
+            // the user name is saved without padding.
+            textBoxUserName.Text = textBoxUserName.Text.Trim();
+            textBoxPassword.Text = textBoxPassword.Text.Trim();
+            // The user name is checked first, so only one missing field is reported and focused at
+            // a time.
+            if (textBoxUserName.Text.Length == 0)
+            {
+                DialogResult dlgv = MessageBox.Show(SessionData.UserAgents[571].Replace(@"\n", Environment.NewLine), SessionData.UserAgents[86], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                textBoxUserName.Focus();
+                return;
+            }
+            else if (textBoxPassword.Text.Length == 0)
+            {
+                DialogResult dlgv = MessageBox.Show(SessionData.UserAgents[572].Replace(@"\n", Environment.NewLine), SessionData.UserAgents[87], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                textBoxPassword.Focus();
+                return;
+            }
+            string e2 = AppHelpers.SetSha(textBoxPassword.Text, true);
+            bool check_pass = ServerRequests.UpdateServerState(textBoxUserName.Text, e2, true);
+
+            // Only a successful check closes the dialog; otherwise it stays open for another try.
+            if (check_pass)
+            {
+                AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682), textBoxUserName.Text, false);
+                SessionData.ServerName = e2;
+                Close();
+            }
+
+        }
+
+        private void buttonExit_Click(object sender, EventArgs e)
+        {
+
+            // Ends the whole process, not just this dialog. Esc reaches this too, because this
+            // button is the form's CancelButton.
+            System.Environment.Exit(0);
+        }
+
+
+        private void Testlogin_Load(object sender, EventArgs e)
+        {
+
+            string r = AppHelpers.regedit_return(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682));
+            // An empty result leaves the field as the designer made it, so no name is prefilled.
+            if (r != "")
+            {
+                textBoxUserName.Text = r;
+            }
+        }
+
+        #endregion Form Event Handlers
+
+        private void pictureBox001_Click(object sender, EventArgs e)
+        {
+            bool b001 = AppHelpers.LoadLanguage(StringResolver.GetString(8189));
+            // Relabels the open form at once. The choice is then written under the same key path
+            // as the remembered user name.
+            ApplyLanguage();
+            SessionData.LoginUrl = StringResolver.GetString(8189);
+            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
+        }
+        private void picturesmall_Click(object sender, EventArgs e)
+        {
+            bool bnorcase = AppHelpers.LoadLanguage(StringResolver.GetString(8194));
+            ApplyLanguage();
+            SessionData.LoginUrl = StringResolver.GetString(8194);
+            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
+        }
+
+        private void pictureMin_Click(object sender, EventArgs e)
+        {
+            bool bnor = AppHelpers.LoadLanguage(StringResolver.GetString(8199));
+            ApplyLanguage();
+            SessionData.LoginUrl = StringResolver.GetString(8199);
+            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
+        }
+
+        private void Form1_Shown(object sender, EventArgs e)
+        {
+
+            if (textBoxUserName.Text != "")
+            {
+
+                // Focus is set in Shown rather than Load because a control cannot take focus
+                // before the form is visible. When a user name was remembered, the cursor starts
+                // in the password box.
+                textBoxPassword.Focus();
+            }
+
+        }
+
+
+
+    }
+}
