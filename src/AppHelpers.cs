@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Microsoft.Win32;
+
+namespace App
+{
+    public static class AppHelpers
+    {
+        // Reads Languages/<language>.txt beside the program, one "number=text" line each, into
+        // SessionData.UserAgents. Without such a file the texts stay as they were.
+        public static bool LoadLanguage(string language)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages", language + ".txt");
+            if (!File.Exists(path))
+            {
+                return false;
+            }
+            var texts = new Dictionary<int, string>();
+            foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
+            {
+                int split = line.IndexOf('=');
+                if (split > 0)
+                {
+                    texts[int.Parse(line.Substring(0, split))] = line.Substring(split + 1);
+                }
+            }
+            string[] userAgents = new string[texts.Keys.Max() + 1];
+            foreach (var text in texts)
+            {
+                userAgents[text.Key] = text.Value;
+            }
+            SessionData.UserAgents = userAgents;
+            return true;
+        }
+
+        // Lowercase hex of the SHA-256 (or, with sha256 false, the SHA-1) of the text's UTF-8 bytes.
+        public static string SetSha(string text, bool sha256)
+        {
+            using (HashAlgorithm hash = sha256 ? (HashAlgorithm)SHA256.Create() : SHA1.Create())
+            {
+                return BitConverter.ToString(hash.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLowerInvariant();
+            }
+        }
+
+        public static void regedit_revise(string keyPath, string name, string value, bool localMachine)
+        {
+            RegistryKey root = localMachine ? Registry.LocalMachine : Registry.CurrentUser;
+            using (RegistryKey key = root.CreateSubKey(keyPath))
+            {
+                key.SetValue(name, value);
+            }
+        }
+
+        // "" when the key or the value is missing.
+        public static string regedit_return(string keyPath, string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyPath))
+            {
+                return key == null ? "" : Convert.ToString(key.GetValue(name, ""));
+            }
+        }
+    }
+}
