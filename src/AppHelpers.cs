@@ -37,7 +37,6 @@ namespace App
             return true;
         }
 
-        // Lowercase hex of the SHA-256 (or, with sha256 false, the SHA-1) of the text's UTF-8 bytes.
         public static string SetSha(string text, bool sha256)
         {
             using (HashAlgorithm hash = sha256 ? (HashAlgorithm)SHA256.Create() : SHA1.Create())
