@@ -16,9 +16,9 @@ namespace App
         private Button buttonCancel;
         private TextBox textBoxPassword;
         private Label labelTitle;
-        private PictureBox pictureBox001;
-        private PictureBox pictureMin;
-        private PictureBox picturesmall;
+        private PictureBox pictureLanguage8189;
+        private PictureBox pictureLanguage8199;
+        private PictureBox pictureLanguage8194;
         private PictureBox pictureExit;
 
         #endregion Windows Form Designer generated code
@@ -56,13 +56,13 @@ namespace App
             this.textBoxPassword = new System.Windows.Forms.TextBox();
             this.labelTitle = new System.Windows.Forms.Label();
             this.pictureExit = new System.Windows.Forms.PictureBox();
-            this.pictureMin = new System.Windows.Forms.PictureBox();
-            this.picturesmall = new System.Windows.Forms.PictureBox();
-            this.pictureBox001 = new System.Windows.Forms.PictureBox();
+            this.pictureLanguage8199 = new System.Windows.Forms.PictureBox();
+            this.pictureLanguage8194 = new System.Windows.Forms.PictureBox();
+            this.pictureLanguage8189 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureExit)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureMin)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picturesmall)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox001)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLanguage8199)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLanguage8194)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLanguage8189)).BeginInit();
             this.SuspendLayout();
             // 
             // labelUsernameLabel
@@ -109,7 +109,7 @@ namespace App
             this.buttonCancel.TabIndex = 3;
             this.buttonCancel.Text = "Exit";
             this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.buttonExit_Click);
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // textBoxPassword
             // 
@@ -139,42 +139,42 @@ namespace App
             this.pictureExit.TabStop = false;
             this.pictureExit.Visible = false;
             // 
-            // pictureMin
+            // pictureLanguage8199
             // 
-            this.pictureMin.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_set")));
-            this.pictureMin.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.pictureMin.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureMin.Location = new System.Drawing.Point(234, 12);
-            this.pictureMin.Name = "pictureMin";
-            this.pictureMin.Size = new System.Drawing.Size(24, 24);
-            this.pictureMin.TabIndex = 22;
-            this.pictureMin.TabStop = false;
-            this.pictureMin.Click += new System.EventHandler(this.pictureMin_Click);
+            this.pictureLanguage8199.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_set")));
+            this.pictureLanguage8199.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pictureLanguage8199.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureLanguage8199.Location = new System.Drawing.Point(234, 12);
+            this.pictureLanguage8199.Name = "pictureLanguage8199";
+            this.pictureLanguage8199.Size = new System.Drawing.Size(24, 24);
+            this.pictureLanguage8199.TabIndex = 22;
+            this.pictureLanguage8199.TabStop = false;
+            this.pictureLanguage8199.Click += new System.EventHandler(this.pictureLanguage8199_Click);
             // 
-            // picturesmall
+            // pictureLanguage8194
             // 
-            this.picturesmall.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_small")));
-            this.picturesmall.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.picturesmall.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.picturesmall.Location = new System.Drawing.Point(174, 12);
-            this.picturesmall.Name = "picturesmall";
-            this.picturesmall.Size = new System.Drawing.Size(24, 24);
-            this.picturesmall.TabIndex = 21;
-            this.picturesmall.TabStop = false;
-            this.picturesmall.Click += new System.EventHandler(this.picturesmall_Click);
+            this.pictureLanguage8194.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_small")));
+            this.pictureLanguage8194.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pictureLanguage8194.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureLanguage8194.Location = new System.Drawing.Point(174, 12);
+            this.pictureLanguage8194.Name = "pictureLanguage8194";
+            this.pictureLanguage8194.Size = new System.Drawing.Size(24, 24);
+            this.pictureLanguage8194.TabIndex = 21;
+            this.pictureLanguage8194.TabStop = false;
+            this.pictureLanguage8194.Click += new System.EventHandler(this.pictureLanguage8194_Click);
             // 
-            // pictureBox001
+            // pictureLanguage8189
             // 
-            this.pictureBox001.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_close")));
-            this.pictureBox001.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.pictureBox001.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBox001.InitialImage = null;
-            this.pictureBox001.Location = new System.Drawing.Point(204, 12);
-            this.pictureBox001.Name = "pictureBox001";
-            this.pictureBox001.Size = new System.Drawing.Size(24, 24);
-            this.pictureBox001.TabIndex = 20;
-            this.pictureBox001.TabStop = false;
-            this.pictureBox001.Click += new System.EventHandler(this.pictureBox001_Click);
+            this.pictureLanguage8189.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("btn_nor_close")));
+            this.pictureLanguage8189.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.pictureLanguage8189.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureLanguage8189.InitialImage = null;
+            this.pictureLanguage8189.Location = new System.Drawing.Point(204, 12);
+            this.pictureLanguage8189.Name = "pictureLanguage8189";
+            this.pictureLanguage8189.Size = new System.Drawing.Size(24, 24);
+            this.pictureLanguage8189.TabIndex = 20;
+            this.pictureLanguage8189.TabStop = false;
+            this.pictureLanguage8189.Click += new System.EventHandler(this.pictureLanguage8189_Click);
             // 
             // LoginForm
             // 
@@ -185,9 +185,9 @@ namespace App
             this.ClientSize = new System.Drawing.Size(279, 300);
             this.ControlBox = false;
             this.Controls.Add(this.pictureExit);
-            this.Controls.Add(this.pictureMin);
-            this.Controls.Add(this.picturesmall);
-            this.Controls.Add(this.pictureBox001);
+            this.Controls.Add(this.pictureLanguage8199);
+            this.Controls.Add(this.pictureLanguage8194);
+            this.Controls.Add(this.pictureLanguage8189);
             this.Controls.Add(this.labelTitle);
             this.Controls.Add(this.textBoxPassword);
             this.Controls.Add(this.buttonCancel);
@@ -201,12 +201,12 @@ namespace App
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Ok";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.Testlogin_Load);
-            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.Load += new System.EventHandler(this.LoginForm_Load);
+            this.Shown += new System.EventHandler(this.LoginForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.pictureExit)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureMin)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.picturesmall)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox001)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLanguage8199)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLanguage8194)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLanguage8189)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -260,7 +260,7 @@ namespace App
 
         }
 
-        private void buttonExit_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
 
             // Ends the whole process, not just this dialog. Esc reaches this too, because this
@@ -269,7 +269,7 @@ namespace App
         }
 
 
-        private void Testlogin_Load(object sender, EventArgs e)
+        private void LoginForm_Load(object sender, EventArgs e)
         {
 
             string r = AppHelpers.regedit_return(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682));
@@ -282,7 +282,7 @@ namespace App
 
         #endregion Form Event Handlers
 
-        private void pictureBox001_Click(object sender, EventArgs e)
+        private void pictureLanguage8189_Click(object sender, EventArgs e)
         {
             bool b001 = AppHelpers.LoadLanguage(StringResolver.GetString(8189));
             // Relabels the open form at once. The choice is then written under the same key path
@@ -291,7 +291,7 @@ namespace App
             SessionData.LoginUrl = StringResolver.GetString(8189);
             AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
         }
-        private void picturesmall_Click(object sender, EventArgs e)
+        private void pictureLanguage8194_Click(object sender, EventArgs e)
         {
             bool bnorcase = AppHelpers.LoadLanguage(StringResolver.GetString(8194));
             ApplyLanguage();
@@ -299,7 +299,7 @@ namespace App
             AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
         }
 
-        private void pictureMin_Click(object sender, EventArgs e)
+        private void pictureLanguage8199_Click(object sender, EventArgs e)
         {
             bool bnor = AppHelpers.LoadLanguage(StringResolver.GetString(8199));
             ApplyLanguage();
@@ -307,7 +307,7 @@ namespace App
             AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
         }
 
-        private void Form1_Shown(object sender, EventArgs e)
+        private void LoginForm_Shown(object sender, EventArgs e)
         {
 
             if (textBoxUserName.Text != "")

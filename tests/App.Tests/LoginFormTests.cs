@@ -77,7 +77,7 @@ namespace App.Tests
             using (var form = Open())
             {
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(form.Controls["pictureMin"], new object[] { EventArgs.Empty });
+                    .Invoke(form.Controls["pictureLanguage8199"], new object[] { EventArgs.Empty });
                 Assert.Equal("Benutzername:", Text(form, "labelUsernameLabel"));
                 Assert.Equal("8199", AppHelpers.regedit_return(KeyPath, StringResolver.GetString(3338)));
             }
