@@ -11,7 +11,7 @@ namespace App
     public static class AppHelpers
     {
         // Reads Languages/<language>.txt beside the program, one "number=text" line each, into
-        // SessionData.UserAgents. Without such a file the texts stay as they were.
+        // SessionData.LanguageTexts. Without such a file the texts stay as they were.
         public static bool LoadLanguage(string language)
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Languages", language + ".txt");
@@ -28,12 +28,12 @@ namespace App
                     texts[int.Parse(line.Substring(0, split))] = line.Substring(split + 1);
                 }
             }
-            string[] userAgents = new string[texts.Keys.Max() + 1];
+            string[] languageTexts = new string[texts.Keys.Max() + 1];
             foreach (var text in texts)
             {
-                userAgents[text.Key] = text.Value;
+                languageTexts[text.Key] = text.Value;
             }
-            SessionData.UserAgents = userAgents;
+            SessionData.LanguageTexts = languageTexts;
             return true;
         }
 

@@ -35,12 +35,12 @@ namespace App
 
         private void ApplyLanguage()
         {
-            labelUsernameLabel.Text = SessionData.UserAgents[86];
-            labelPasswordLabel.Text = SessionData.UserAgents[87];
-            buttonOK.Text = SessionData.UserAgents[446];
-            buttonCancel.Text = SessionData.UserAgents[447];
-            this.Text = SessionData.UserAgents[601] + StringResolver.GetString(8182) + SessionData.UserAgents[446];
-            labelTitle.Text = SessionData.UserAgents[488];
+            labelUsernameLabel.Text = SessionData.LanguageTexts[86];
+            labelPasswordLabel.Text = SessionData.LanguageTexts[87];
+            buttonOK.Text = SessionData.LanguageTexts[446];
+            buttonCancel.Text = SessionData.LanguageTexts[447];
+            this.Text = SessionData.LanguageTexts[601] + StringResolver.GetString(8182) + SessionData.LanguageTexts[446];
+            labelTitle.Text = SessionData.LanguageTexts[488];
         }
 
         #region Windows Form Designer generated code
@@ -237,13 +237,13 @@ namespace App
             // a time.
             if (textBoxUserName.Text.Length == 0)
             {
-                DialogResult dlgv = MessageBox.Show(SessionData.UserAgents[571].Replace(@"\n", Environment.NewLine), SessionData.UserAgents[86], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                DialogResult dlgv = MessageBox.Show(SessionData.LanguageTexts[571].Replace(@"\n", Environment.NewLine), SessionData.LanguageTexts[86], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxUserName.Focus();
                 return;
             }
             else if (textBoxPassword.Text.Length == 0)
             {
-                DialogResult dlgv = MessageBox.Show(SessionData.UserAgents[572].Replace(@"\n", Environment.NewLine), SessionData.UserAgents[87], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                DialogResult dlgv = MessageBox.Show(SessionData.LanguageTexts[572].Replace(@"\n", Environment.NewLine), SessionData.LanguageTexts[87], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxPassword.Focus();
                 return;
             }
@@ -254,7 +254,7 @@ namespace App
             if (check_pass)
             {
                 AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682), textBoxUserName.Text, false);
-                SessionData.ServerName = e2;
+                SessionData.PasswordHash = e2;
                 Close();
             }
 
@@ -288,23 +288,23 @@ namespace App
             // Relabels the open form at once. The choice is then written under the same key path
             // as the remembered user name.
             ApplyLanguage();
-            SessionData.LoginUrl = StringResolver.GetString(8189);
-            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
+            SessionData.Language = StringResolver.GetString(8189);
+            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
         }
         private void pictureLanguage8194_Click(object sender, EventArgs e)
         {
             bool bnorcase = AppHelpers.LoadLanguage(StringResolver.GetString(8194));
             ApplyLanguage();
-            SessionData.LoginUrl = StringResolver.GetString(8194);
-            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
+            SessionData.Language = StringResolver.GetString(8194);
+            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
         }
 
         private void pictureLanguage8199_Click(object sender, EventArgs e)
         {
             bool bnor = AppHelpers.LoadLanguage(StringResolver.GetString(8199));
             ApplyLanguage();
-            SessionData.LoginUrl = StringResolver.GetString(8199);
-            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.LoginUrl, false);
+            SessionData.Language = StringResolver.GetString(8199);
+            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
         }
 
         private void LoginForm_Shown(object sender, EventArgs e)

@@ -87,9 +87,9 @@ namespace App.Tests
         public void MissingLanguageLeavesTheTextsAsTheyWere()
         {
             AppHelpers.LoadLanguage(StringResolver.GetString(8194));
-            string[] texts = SessionData.UserAgents;
+            string[] texts = SessionData.LanguageTexts;
             Assert.False(AppHelpers.LoadLanguage("no-such-language"));
-            Assert.Same(texts, SessionData.UserAgents);
+            Assert.Same(texts, SessionData.LanguageTexts);
         }
 
         [Fact]
@@ -106,7 +106,7 @@ namespace App.Tests
                     form.Controls["textBoxPassword"].Text = "demo123";
                     ((Button)form.Controls["buttonOK"]).PerformClick();
                     Assert.True(form.IsDisposed);
-                    Assert.Equal(DemoHash, SessionData.ServerName);
+                    Assert.Equal(DemoHash, SessionData.PasswordHash);
                     using (var next = Open())
                     {
                         Assert.Equal("demo", Text(next, "textBoxUserName"));
