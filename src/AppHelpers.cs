@@ -37,7 +37,7 @@ namespace App
             return true;
         }
 
-        public static string SetSha(string text, bool sha256)
+        public static string ComputeSha(string text, bool sha256)
         {
             using (HashAlgorithm hash = sha256 ? (HashAlgorithm)SHA256.Create() : SHA1.Create())
             {
@@ -45,7 +45,7 @@ namespace App
             }
         }
 
-        public static void regedit_revise(string keyPath, string name, string value, bool localMachine)
+        public static void WriteRegistryValue(string keyPath, string name, string value, bool localMachine)
         {
             RegistryKey root = localMachine ? Registry.LocalMachine : Registry.CurrentUser;
             using (RegistryKey key = root.CreateSubKey(keyPath))
@@ -55,7 +55,7 @@ namespace App
         }
 
         // "" when the key or the value is missing.
-        public static string regedit_return(string keyPath, string name)
+        public static string ReadRegistryValue(string keyPath, string name)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyPath))
             {

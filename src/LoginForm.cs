@@ -247,13 +247,13 @@ namespace App
                 textBoxPassword.Focus();
                 return;
             }
-            string e2 = AppHelpers.SetSha(textBoxPassword.Text, true);
-            bool check_pass = ServerRequests.UpdateServerState(textBoxUserName.Text, e2, true);
+            string e2 = AppHelpers.ComputeSha(textBoxPassword.Text, true);
+            bool check_pass = ServerRequests.CheckLogin(textBoxUserName.Text, e2, true);
 
             // Only a successful check closes the dialog; otherwise it stays open for another try.
             if (check_pass)
             {
-                AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682), textBoxUserName.Text, false);
+                AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682), textBoxUserName.Text, false);
                 SessionData.PasswordHash = e2;
                 Close();
             }
@@ -272,7 +272,7 @@ namespace App
         private void LoginForm_Load(object sender, EventArgs e)
         {
 
-            string r = AppHelpers.regedit_return(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682));
+            string r = AppHelpers.ReadRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682));
             // An empty result leaves the field as the designer made it, so no name is prefilled.
             if (r != "")
             {
@@ -289,14 +289,14 @@ namespace App
             // as the remembered user name.
             ApplyLanguage();
             SessionData.Language = StringResolver.GetString(8189);
-            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
+            AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
         }
         private void pictureLanguage8194_Click(object sender, EventArgs e)
         {
             bool bnorcase = AppHelpers.LoadLanguage(StringResolver.GetString(8194));
             ApplyLanguage();
             SessionData.Language = StringResolver.GetString(8194);
-            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
+            AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
         }
 
         private void pictureLanguage8199_Click(object sender, EventArgs e)
@@ -304,7 +304,7 @@ namespace App
             bool bnor = AppHelpers.LoadLanguage(StringResolver.GetString(8199));
             ApplyLanguage();
             SessionData.Language = StringResolver.GetString(8199);
-            AppHelpers.regedit_revise(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
+            AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
         }
 
         private void LoginForm_Shown(object sender, EventArgs e)

@@ -9,7 +9,7 @@ namespace App
         private static void Main()
         {
             // The language that a language button saved, else English.
-            string language = AppHelpers.regedit_return(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338));
+            string language = AppHelpers.ReadRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338));
             AppHelpers.LoadLanguage(language != "" ? language : StringResolver.GetString(8194));
             Application.Run(new LoginForm());
         }

@@ -9,7 +9,7 @@ namespace App
     {
         // Posts the user name and the password hash to the server; true when it answers "OK".
         // Otherwise the server's answer, or why it could not be reached, is shown when asked.
-        public static bool UpdateServerState(string userName, string passwordHash, bool showMessage)
+        public static bool CheckLogin(string userName, string passwordHash, bool showMessage)
         {
             string answer;
             try

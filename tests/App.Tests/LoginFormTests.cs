@@ -58,7 +58,7 @@ namespace App.Tests
         public void OpensInTheLoadedLanguageWithTheRememberedName()
         {
             SessionData.BaseUrl = "http://opens.test/";
-            AppHelpers.regedit_revise(KeyPath, StringResolver.GetString(2682), "anna", false);
+            AppHelpers.WriteRegistryValue(KeyPath, StringResolver.GetString(2682), "anna", false);
             Assert.True(AppHelpers.LoadLanguage(StringResolver.GetString(8194)));
             using (var form = Open())
             {
@@ -79,7 +79,7 @@ namespace App.Tests
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form.Controls["pictureLanguage8199"], new object[] { EventArgs.Empty });
                 Assert.Equal("Benutzername:", Text(form, "labelUsernameLabel"));
-                Assert.Equal("8199", AppHelpers.regedit_return(KeyPath, StringResolver.GetString(3338)));
+                Assert.Equal("8199", AppHelpers.ReadRegistryValue(KeyPath, StringResolver.GetString(3338)));
             }
         }
 
@@ -100,7 +100,7 @@ namespace App.Tests
                 try
                 {
                     AppHelpers.LoadLanguage(StringResolver.GetString(8194));
-                    AppHelpers.regedit_revise(KeyPath, StringResolver.GetString(2682), "", false);
+                    AppHelpers.WriteRegistryValue(KeyPath, StringResolver.GetString(2682), "", false);
                     var form = Open();
                     form.Controls["textBoxUserName"].Text = " demo ";
                     form.Controls["textBoxPassword"].Text = "demo123";
@@ -126,7 +126,7 @@ namespace App.Tests
             {
                 try
                 {
-                    Assert.False(ServerRequests.UpdateServerState("demo", AppHelpers.SetSha("wrong", true), false));
+                    Assert.False(ServerRequests.CheckLogin("demo", AppHelpers.ComputeSha("wrong", true), false));
                 }
                 finally
                 {
@@ -134,7 +134,7 @@ namespace App.Tests
                 }
             }
             SessionData.BaseUrl = "http://localhost:" + FreePort() + "/";
-            Assert.False(ServerRequests.UpdateServerState("demo", DemoHash, false));
+            Assert.False(ServerRequests.CheckLogin("demo", DemoHash, false));
         }
     }
 }
