@@ -237,24 +237,23 @@ namespace App
             // a time.
             if (textBoxUserName.Text.Length == 0)
             {
-                DialogResult dlgv = MessageBox.Show(SessionData.LanguageTexts[571].Replace(@"\n", Environment.NewLine), SessionData.LanguageTexts[86], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(SessionData.LanguageTexts[571].Replace(@"\n", Environment.NewLine), SessionData.LanguageTexts[86], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxUserName.Focus();
                 return;
             }
             else if (textBoxPassword.Text.Length == 0)
             {
-                DialogResult dlgv = MessageBox.Show(SessionData.LanguageTexts[572].Replace(@"\n", Environment.NewLine), SessionData.LanguageTexts[87], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(SessionData.LanguageTexts[572].Replace(@"\n", Environment.NewLine), SessionData.LanguageTexts[87], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxPassword.Focus();
                 return;
             }
-            string e2 = AppHelpers.ComputeSha(textBoxPassword.Text, true);
-            bool check_pass = ServerRequests.CheckLogin(textBoxUserName.Text, e2, true);
+            string passwordHash = AppHelpers.ComputeSha(textBoxPassword.Text, true);
 
             // Only a successful check closes the dialog; otherwise it stays open for another try.
-            if (check_pass)
+            if (ServerRequests.CheckLogin(textBoxUserName.Text, passwordHash, true))
             {
                 AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682), textBoxUserName.Text, false);
-                SessionData.PasswordHash = e2;
+                SessionData.PasswordHash = passwordHash;
                 Close();
             }
 
@@ -265,18 +264,18 @@ namespace App
 
             // Ends the whole process, not just this dialog. Esc reaches this too, because this
             // button is the form's CancelButton.
-            System.Environment.Exit(0);
+            Environment.Exit(0);
         }
 
 
         private void LoginForm_Load(object sender, EventArgs e)
         {
 
-            string r = AppHelpers.ReadRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682));
+            string savedUserName = AppHelpers.ReadRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(2682));
             // An empty result leaves the field as the designer made it, so no name is prefilled.
-            if (r != "")
+            if (savedUserName != "")
             {
-                textBoxUserName.Text = r;
+                textBoxUserName.Text = savedUserName;
             }
         }
 
@@ -284,7 +283,7 @@ namespace App
 
         private void pictureLanguage8189_Click(object sender, EventArgs e)
         {
-            bool b001 = AppHelpers.LoadLanguage(StringResolver.GetString(8189));
+            AppHelpers.LoadLanguage(StringResolver.GetString(8189));
             // Relabels the open form at once. The choice is then written under the same key path
             // as the remembered user name.
             ApplyLanguage();
@@ -293,7 +292,7 @@ namespace App
         }
         private void pictureLanguage8194_Click(object sender, EventArgs e)
         {
-            bool bnorcase = AppHelpers.LoadLanguage(StringResolver.GetString(8194));
+            AppHelpers.LoadLanguage(StringResolver.GetString(8194));
             ApplyLanguage();
             SessionData.Language = StringResolver.GetString(8194);
             AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
@@ -301,7 +300,7 @@ namespace App
 
         private void pictureLanguage8199_Click(object sender, EventArgs e)
         {
-            bool bnor = AppHelpers.LoadLanguage(StringResolver.GetString(8199));
+            AppHelpers.LoadLanguage(StringResolver.GetString(8199));
             ApplyLanguage();
             SessionData.Language = StringResolver.GetString(8199);
             AppHelpers.WriteRegistryValue(StringResolver.GetString(3263) + SessionData.BaseUrl, StringResolver.GetString(3338), SessionData.Language, false);
